@@ -1,9 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The engine's state is static, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class ResolutionManagerTests
 {
 	[Theory]
@@ -14,11 +11,10 @@ public class ResolutionManagerTests
 	{
 		Screen.width = width;
 		Screen.height = height;
-		GameObject background = null;
-		Engine.levels[0] = () => new GameObject("ResolutionManager").AddComponent<ResolutionManager>().BackGround = background = new GameObject("BackGround");
-		Application.LoadLevel(0);
+		Scene.Load();
 
-		Assert.Equal(xScale, background.transform.localScale.x);
-		Assert.Equal(1, background.transform.localScale.y);
+		var scale = Scene.Find("BackGround").transform.localScale;
+		Assert.Equal(xScale, scale.x);
+		Assert.Equal(1, scale.y);
 	}
 }
