@@ -224,7 +224,7 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			foreach (var routine in coroutines.ToArray())
-				if (coroutines.Contains(routine) && !routine.MoveNext())
+				if (!routine.MoveNext())
 					coroutines.Remove(routine);
 			float end = time + seconds;
 			for (var next = Due(end); next.target != null; next = Due(end))
