@@ -30,11 +30,17 @@ public static class Program
 				Engine.Frame(float.Parse(line.Substring(5), CultureInfo.InvariantCulture));
 			else if (line.Length > 0)
 			{
-				foreach (var obj in Engine.scene.ToArray())
-					obj.SendMessage(line);
+				Press(line);
 				Engine.Frame(0);
 			}
 		}
+	}
+
+	// Sends the button's name to each of the scene's objects, as a button message would.
+	public static void Press(string button)
+	{
+		foreach (var obj in Engine.scene.ToArray())
+			obj.SendMessage(button);
 	}
 
 	static void PrintChanges()

@@ -37,7 +37,7 @@ public class GameCompleteTests
 		UseFreshFolder();
 		Scene.Load();
 
-		Scene.Press("SaveScreenshot");
+		Program.Press("SaveScreenshot");
 		Assert.True(SoundPlayed);
 		Assert.False(Camera.enabled);
 
@@ -61,9 +61,9 @@ public class GameCompleteTests
 	public void ShareShowsTheShareSheetAndDismissHidesIt()
 	{
 		Scene.Load();
-		Scene.Press("Share");
+		Program.Press("Share");
 		Assert.True(Scene.Find("ShareSheet").activeSelf);
-		Scene.Press("Dismiss");
+		Program.Press("Dismiss");
 		Assert.False(Scene.Find("ShareSheet").activeSelf);
 	}
 
@@ -71,12 +71,12 @@ public class GameCompleteTests
 	public void ShareOnTwitterSharesTheMessageAndTheAnswerTurnsTheCameraOn()
 	{
 		Scene.Load();
-		Scene.Press("ShareOnTwitter");
+		Program.Press("ShareOnTwitter");
 		Assert.True(SoundPlayed);
 		Assert.Contains("Share: Check out the custom charcter I created with this app. | http://bit.ly/WLjr2x | image '' | en", Scene.output.ToString());
 
 		Camera.enabled = false;
-		Scene.Press("Twitterresponce");
+		Program.Press("Twitterresponce");
 		Assert.True(Camera.enabled);
 	}
 
@@ -86,7 +86,7 @@ public class GameCompleteTests
 		UseFreshFolder();
 		Scene.Load();
 
-		Scene.Press("SendEmail");
+		Program.Press("SendEmail");
 		Assert.True(SoundPlayed);
 		Assert.False(Camera.enabled);
 
@@ -113,7 +113,7 @@ public class GameCompleteTests
 		Assert.Equal("saved", save.spriteName);
 
 		// A new save clears the saved flag, so only the cancel keeps the warning from showing.
-		Scene.Press("SaveScreenshot");
+		Program.Press("SaveScreenshot");
 		Engine.Frame(1);
 		Assert.False(Scene.Find("ScreenshotSavingErrorLabel").activeSelf);
 		Assert.Equal("save", save.spriteName);
@@ -129,17 +129,17 @@ public class GameCompleteTests
 		Scene.Load();
 		var label = Scene.Find("ScreenshotSavingErrorLabel");
 
-		Scene.Press("SaveScreenshot");
-		Scene.Press("WaitForSavingScreenShot");
+		Program.Press("SaveScreenshot");
+		Program.Press("WaitForSavingScreenShot");
 		Assert.True(Camera.enabled);
 		Assert.True(label.activeSelf);
 
 		label.SetActive(false);
-		Scene.Press("WaitForSavingScreenShot");
+		Program.Press("WaitForSavingScreenShot");
 		Assert.False(label.activeSelf);
 
-		Scene.Press("SaveScreenshot");
-		Scene.Press("WaitForSavingScreenShot");
+		Program.Press("SaveScreenshot");
+		Program.Press("WaitForSavingScreenShot");
 		Assert.True(label.activeSelf);
 	}
 
@@ -148,13 +148,13 @@ public class GameCompleteTests
 	{
 		Scene.Load();
 		var hair = Scene.Find("Hair");
-		Scene.Press("OnChangeHair");
+		Program.Press("OnChangeHair");
 
-		Scene.Press("Restart");
+		Program.Press("Restart");
 
 		Assert.DoesNotContain(hair, Engine.scene);
 		Assert.True(Scene.Find("ShareSheet").activeSelf);
-		Scene.Press("OnChangeHair");
+		Program.Press("OnChangeHair");
 		Assert.Equal("Hair 1", Scene.SpriteOf("Hair"));
 	}
 }

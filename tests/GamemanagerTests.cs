@@ -40,7 +40,7 @@ public class GamemanagerTests
 		var renderer = Scene.Find(slot).GetComponent<SpriteRenderer>();
 		for (int press = 1; press <= presses + 1; press++)
 		{
-			Scene.Press(button);
+			Program.Press(button);
 
 			Assert.True(Scene.Find(slot).activeSelf);
 			Assert.Equal(!(hasNoneStep && press == presses - 1), renderer.enabled);
@@ -55,7 +55,7 @@ public class GamemanagerTests
 		Scene.Load();
 		foreach (var (button, dress) in new[] { ("OnChangeDress", true), ("OnChangeShirt", false), ("OnChangeDress", true), ("OnChangePant", false) })
 		{
-			Scene.Press(button);
+			Program.Press(button);
 
 			Assert.Equal(dress, Scene.Find("Dress").activeSelf);
 			Assert.Equal(!dress, Scene.Find("Shirt").activeSelf);
@@ -72,10 +72,10 @@ public class GamemanagerTests
 	{
 		Scene.Load();
 		for (int press = 0; press < weatherPresses; press++)
-			Scene.Press("OnChangeWeather");
+			Program.Press("OnChangeWeather");
 		int ads = AdsManager.instance.interstitialsShown;
 
-		Scene.Press("OnComplete");
+		Program.Press("OnComplete");
 
 		Assert.Equal(ads + 1, AdsManager.instance.interstitialsShown);
 		Assert.Equal("Window_Weather 0", Scene.SpriteOf("Window_Weather"));

@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Loads the start's level as the engine would, and presses its buttons as the start does.
+/// Loads the start's level as the engine would, and finds its objects.
 /// </summary>
 static class Scene
 {
@@ -24,10 +24,4 @@ static class Scene
 	public static GameObject Find(string name) => Engine.scene.First(o => o.name == name);
 
 	public static string SpriteOf(string name) => Find(name).GetComponent<SpriteRenderer>().sprite.name;
-
-	public static void Press(string button)
-	{
-		foreach (var obj in Engine.scene.ToArray())
-			obj.SendMessage(button);
-	}
 }
