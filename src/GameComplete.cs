@@ -26,9 +26,15 @@ public class GameComplete : MonoBehaviour
         {
             ShareSheet.SetActive(false);
         }
-        // These handlers are added on every Start and never removed in this class.
+        // These handlers are added on every Start and removed in OnDestroy.
         ScreenshotManager.ScreenshotFinishedSaving += ScreenshotSaved;
         ScreenshotManager.ImageFinishedSaving += ImageSaved;
+    }
+
+    void OnDestroy()
+    {
+        ScreenshotManager.ScreenshotFinishedSaving -= ScreenshotSaved;
+        ScreenshotManager.ImageFinishedSaving -= ImageSaved;
     }
 
     void Update()

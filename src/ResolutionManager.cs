@@ -45,7 +45,7 @@ public class ResolutionManager : MonoBehaviour {
 		case "267:427":
 			BackGround.transform.localScale = new Vector3 (0.9417102f, BackGround.transform.localScale.y, BackGround.transform.localScale.z);
 			break;
-		case "16:10":
+		case "5:8":
 			BackGround.transform.localScale = new Vector3 (0.9417102f, BackGround.transform.localScale.y, BackGround.transform.localScale.z);
 			break;
 		case "499:852":

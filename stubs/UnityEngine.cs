@@ -159,10 +159,12 @@ namespace UnityEngine
 			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "DressUp")).FullName;
 		public static int loadedLevel;
 
-		// Drops the current scene with its pending invokes and coroutines, builds the level and
-		// calls Start on each of its MonoBehaviours.
+		// Calls OnDestroy on the current scene's MonoBehaviours and drops the scene with its pending
+		// invokes and coroutines, builds the level and calls Start on each of its MonoBehaviours.
 		public static void LoadLevel(int index)
 		{
+			foreach (var behaviour in Engine.scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray())
+				Engine.Call(behaviour, "OnDestroy");
 			Engine.scene.Clear();
 			Engine.invokes.Clear();
 			Engine.coroutines.Clear();

@@ -154,6 +154,9 @@ public class GameCompleteTests
 
 		Assert.DoesNotContain(hair, Engine.scene);
 		Assert.True(Scene.Find("ShareSheet").activeSelf);
+		var complete = Scene.Find("GameComplete").GetComponent<GameComplete>();
+		Assert.Equal(new object[] { complete }, Event("ScreenshotFinishedSaving").GetInvocationList().Select(h => h.Target));
+		Assert.Equal(new object[] { complete }, Event("ImageFinishedSaving").GetInvocationList().Select(h => h.Target));
 		Program.Press("OnChangeHair");
 		Assert.Equal("Hair 1", Scene.SpriteOf("Hair"));
 	}
