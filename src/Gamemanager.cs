@@ -33,10 +33,10 @@ public class Gamemanager : MonoBehaviour {
 
 	/// <summary>
 	/// Every counter starts at 1 and is incremented before use. The first press therefore shows
-	/// index 1, and index 0 only appears after a wrap. hatCount is the dress counter. weatherval
-	/// holds the weather step that OnComplete reads.
+	/// index 1, and index 0 only appears after a wrap. weatherval holds the weather step that
+	/// OnComplete reads.
 	/// </summary>
-	private int HairCount = 1, BodyCount = 1,necklaceCount=1, ShirtCount = 1,PantCount = 1,ShoeCount = 1, hatCount = 1,WeatherCount = 1, weatherval = 1, BagCount = 1;
+	private int HairCount = 1, BodyCount = 1,necklaceCount=1, ShirtCount = 1,PantCount = 1,ShoeCount = 1, DressCount = 1,WeatherCount = 1, weatherval = 1, BagCount = 1;
 
 	// Use this for initialization
 	void Start () {
@@ -493,17 +493,17 @@ public class Gamemanager : MonoBehaviour {
 
 	/// <summary>
 	/// Selects the dress outfit and hides shirt and pants, the reverse of OnChangeShirt and
-	/// OnChangePant. hatCount is the counter used for the dress.
+	/// OnChangePant.
 	/// </summary>
 	void OnChangeDress(){
 		Dress.SetActive (true);
 		Pant.SetActive (false);
 		Shirt.SetActive (false);
 
-		if (hatCount <= DressSprites.Length) {
-			hatCount = hatCount + 1;
+		if (DressCount <= DressSprites.Length) {
+			DressCount = DressCount + 1;
 		}
-		switch (hatCount) {
+		switch (DressCount) {
 		
 		case 1:
 			Dress.GetComponent<SpriteRenderer> ().sprite = DressSprites [0];
@@ -563,7 +563,7 @@ public class Gamemanager : MonoBehaviour {
 			Dress.GetComponent<SpriteRenderer> ().sprite = DressSprites [18];
 			break;
 		case 20:
-			hatCount = 0;
+			DressCount = 0;
 			Dress.GetComponent<SpriteRenderer> ().sprite = DressSprites [19];
 			break;
 			
