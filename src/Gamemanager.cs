@@ -723,8 +723,7 @@ public class Gamemanager : MonoBehaviour {
 		BackgroundScreen.SetActive (true);
 		// weatherval is 1 if the weather was never changed, and then the first background is used.
 		// The particle object is switched on for steps 1 to 6 only.
-		int val = weatherval;
-		switch (val) {
+		switch (weatherval) {
 		case 1:
 			Particles [2].SetActive (true);
 			BackgroundScreen.GetComponent<SpriteRenderer> ().sprite = WeatherBackgroundSprites768[0];
