@@ -13,7 +13,7 @@ public class GameComplete : MonoBehaviour
     /// Static, so the count carries across level reloads; the share sheet is hidden only on the
     /// first Start.
     /// </summary>
-    protected static int instance = 0;
+    protected static int startCount = 0;
     public GameObject ShareSheet;
     public GameObject screenshotSavingErrorLabel;
     public UISprite saveButton;
@@ -21,8 +21,8 @@ public class GameComplete : MonoBehaviour
 
     void Start()
     {
-        instance++;
-        if (instance < 2)
+        startCount++;
+        if (startCount < 2)
         {
             ShareSheet.SetActive(false);
         }

@@ -19,7 +19,7 @@ public class GameCompleteTests
 	[Fact]
 	public void OnlyTheFirstStartHidesTheShareSheetAndEachStartSubscribesToTheScreenshotEvents()
 	{
-		typeof(GameComplete).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+		typeof(GameComplete).GetField("startCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 		Scene.Load();
 
 		Assert.False(Scene.Find("ShareSheet").activeSelf);
